@@ -1,0 +1,16 @@
+using GooglePlayGames.BasicApi;
+using GooglePlayGames.Native.PInvoke;
+using System;
+
+namespace GooglePlayGames
+{
+    /// <summary>
+    /// Platform hooks for configuration, token access and player stats.
+    /// </summary>
+    internal interface IClientImpl
+    {
+        PlatformConfiguration CreatePlatformConfiguration();
+        TokenClient CreateTokenClient(string playerId, bool reset);
+        void GetPlayerStats(IntPtr apiClientPtr, Action<CommonStatusCodes, PlayerStats> callback);
+    }
+}
