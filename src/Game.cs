@@ -157,6 +157,8 @@ public class Game : MonoBehaviour
 	void Start()
 	{
 		isSound = bool.Parse(SecurityPlayerPrefs.GetString("isSound", true.ToString()));
+		// The credit counters play through audioSource too, so it is muted while sound is off.
+		audioSource.mute = !isSound;
 		isReview = bool.Parse(SecurityPlayerPrefs.GetString("isReview1.0", false.ToString()));
 		isNoAD = false;
 		
@@ -1496,6 +1498,7 @@ public class Game : MonoBehaviour
 		}
 		
 		SecurityPlayerPrefs.SetString("isSound", isSound.ToString());
+		audioSource.mute = !isSound;
 		
 		PlaySound(buttonSound);
 		
