@@ -49,7 +49,7 @@ namespace UnityEngine
 			get
 			{
 				CultureInfo culture = CultureInfo.CurrentUICulture;
-				while (!culture.IsNeutralCulture && culture.Parent != culture && !culture.Parent.Equals(CultureInfo.InvariantCulture)) culture = culture.Parent;
+				if (!culture.IsNeutralCulture) culture = culture.Parent;
 				string name = new string(System.Array.FindAll(culture.EnglishName.ToCharArray(), char.IsLetter));
 				return System.Enum.TryParse(name, out SystemLanguage language) ? language : SystemLanguage.Unknown;
 			}
@@ -162,10 +162,8 @@ namespace UnityEngine
 			}
 		}
 
-		public bool isDone => download.IsCompleted;
-		public override bool keepWaiting => !isDone;
-		public string error => download.IsFaulted ? download.Exception.InnerException.Message : null;
-		public byte[] bytes => download.Status == TaskStatus.RanToCompletion ? download.Result : new byte[0];
+		public override bool keepWaiting => !download.IsCompleted;
+		byte[] bytes => download.Status == TaskStatus.RanToCompletion ? download.Result : new byte[0];
 		public string text => Encoding.UTF8.GetString(bytes);
 
 		public Texture2D texture

@@ -7,7 +7,6 @@ namespace UnityEngine
 		public float x, y;
 		public Vector2(float x, float y) { this.x = x; this.y = y; }
 		public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
-		public override string ToString() => "(" + x + ", " + y + ")";
 	}
 
 	public struct Vector3
@@ -31,8 +30,6 @@ namespace UnityEngine
 			if (distance == 0 || (maxDistanceDelta >= 0 && distance <= maxDistanceDelta)) return target;
 			return current + toTarget * (maxDistanceDelta / distance);
 		}
-
-		public override string ToString() => "(" + x + ", " + y + ", " + z + ")";
 	}
 
 	public struct Color

@@ -67,7 +67,7 @@ namespace UnityEngine
 			active = value;
 			if (activeInHierarchy)
 			{
-				foreach (MonoBehaviour behaviour in EngineLoop.Below(transform).SelectMany(t => t.gameObject.components).OfType<MonoBehaviour>().ToList())
+				foreach (MonoBehaviour behaviour in EngineLoop.Below(transform).Where(t => t.gameObject.activeInHierarchy).SelectMany(t => t.gameObject.components).OfType<MonoBehaviour>().ToList())
 				{
 					behaviour.Wake();
 				}
