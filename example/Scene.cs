@@ -50,7 +50,7 @@ public static class Scene
 		return obj.activeInHierarchy && Math.Abs(position.x) < 568f * Screen.width / Screen.height && Math.Abs(position.y) < 568f;
 	}
 
-	static IEnumerable<GameObject> Below(GameObject top) => new[] { top }.Concat(Enumerable.Range(0, top.transform.childCount).SelectMany(i => Below(top.transform.GetChild(i).gameObject)));
+	static IEnumerable<GameObject> Below(GameObject top) => EngineLoop.Below(top.transform).Select(t => t.gameObject);
 
 	static bool InButton(GameObject obj) => obj.GetComponent<Button>() || (obj.transform.parent != null && InButton(obj.transform.parent.gameObject));
 
@@ -64,7 +64,7 @@ public static class Scene
 
 	/// <summary>The newest button on the screen with that object name, sprite name or label text.</summary>
 	public static GameObject Button(string name) => Shown().Where(o => o.GetComponent<Button>()).OrderByDescending(o => o.GetInstanceID())
-		.FirstOrDefault(b => b.name == name || Key(b) == name || Below(b).Select(Text).Contains(name));
+		.FirstOrDefault(b => b.name == name || b.GetComponent<Image>().sprite?.name == name || Below(b).Select(Text).Contains(name));
 
 	/// <summary>The texts on the screen, those of one parent on a line, then the buttons one can tap.</summary>
 	public static IEnumerable<string> Look()

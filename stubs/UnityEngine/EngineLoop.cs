@@ -24,7 +24,8 @@ namespace UnityEngine
 		/// <summary>Every live object, parents before children, in sibling order.</summary>
 		public static IEnumerable<GameObject> Objects() => roots.ToList().SelectMany(Below).Select(t => t.gameObject);
 
-		internal static IEnumerable<Transform> Below(Transform top) => new[] { top }.Concat(top.children.ToList().SelectMany(Below));
+		/// <summary>The object's transform and all below it, parents first.</summary>
+		public static IEnumerable<Transform> Below(Transform top) => new[] { top }.Concat(top.children.ToList().SelectMany(Below));
 
 		static List<MonoBehaviour> Behaviours() => Objects().Where(o => o.activeInHierarchy).SelectMany(o => o.components).OfType<MonoBehaviour>().ToList();
 
