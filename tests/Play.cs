@@ -12,7 +12,7 @@ using Xunit;
 /// </summary>
 public abstract class Play : IDisposable
 {
-	readonly string folder = Directory.CreateTempSubdirectory("triple9-").FullName;
+	readonly string folder = Directory.CreateTempSubdirectory("slots-").FullName;
 	readonly TextWriter error = Console.Error;
 	protected readonly StringWriter log = new StringWriter();
 

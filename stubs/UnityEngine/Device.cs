@@ -104,7 +104,7 @@ namespace UnityEngine
 	/// <summary>Kept in a JSON file, written on each change, so a relaunch reads what the last run saved.</summary>
 	public static class PlayerPrefs
 	{
-		static string file = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData), "unity-player", "PlayerPrefs.json");
+		static string file = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.Create), "unity-player", "PlayerPrefs.json");
 		static Dictionary<string, object> values;
 
 		/// <summary>The file's place; the stand-in lets the tests set it.</summary>
