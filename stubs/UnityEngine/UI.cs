@@ -8,8 +8,7 @@ namespace UnityEngine
 
 	public sealed class CanvasRenderer
 	{
-		Color color = Color.white;
-		public void SetColor(Color color) => this.color = color;
+		public void SetColor(Color color) { }
 	}
 }
 
