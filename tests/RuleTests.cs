@@ -62,12 +62,12 @@ public class RuleTests : Play
 	static int Win(GameObject game, int lines, int[] top, int[] middle, int[] bottom)
 	{
 		Game script = game.GetComponent<Game>();
-		void Set(string field, object value) => typeof(Game).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
-		Set("_payline", lines);
-		Set("_win", 0);
-		Set("reel_item", new[] { new[] { top[0], middle[0], bottom[0] }, new[] { top[1], middle[1], bottom[1] }, new[] { top[2], middle[2], bottom[2] } });
+		FieldInfo Field(string name) => typeof(Game).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic);
+		Field("_payline").SetValue(script, lines);
+		Field("_win").SetValue(script, 0);
+		Field("reel_item").SetValue(script, new[] { new[] { top[0], middle[0], bottom[0] }, new[] { top[1], middle[1], bottom[1] }, new[] { top[2], middle[2], bottom[2] } });
 		game.SendMessage("GetWin");
-		return (int)typeof(Game).GetField("_win", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(script);
+		return (int)Field("_win").GetValue(script);
 	}
 
 	[Fact]
