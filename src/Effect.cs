@@ -17,6 +17,9 @@ public class Effect : MonoBehaviour {
 
 	public void runEffect(string file){
 
+		if(isRunningEffect)
+			stopEffect();
+
 		cover = new GameObject();
 		cover.AddComponent<Image>().sprite = Resources.Load<Sprite>(file);
 		cover.GetComponent<Image>().SetNativeSize();

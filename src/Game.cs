@@ -1001,7 +1001,7 @@ public class Game : MonoBehaviour
 			
 			// When the first two reels show 1 on the checked line, the last reel's stop is pushed
 			// back by another 20–29 ticks. A tick is 0.03 s, so that is about 0.6–0.9 s.
-			if(max == 1 && delay == 2 && reel_item[0][PAYLINE[_payline-1][0]] == 1 && reel_item[1][PAYLINE[8][1]] == 1)
+			if(max == 1 && delay == 2 && reel_item[0][PAYLINE[_payline-1][0]] == 1 && reel_item[1][PAYLINE[_payline-1][1]] == 1)
 			{
 				delay += Random.Range(20, 30);
 			}
@@ -1258,6 +1258,7 @@ public class Game : MonoBehaviour
 		// goes to the leaderboard.
 		SecurityPlayerPrefs.SetInt("WinAll", SecurityPlayerPrefs.GetInt("WinAll", 0) + _win);
 		SecurityPlayerPrefs.SetInt("Bet", _bet);
+		SecurityPlayerPrefs.SetInt("Payline", _payline);
 		SecurityPlayerPrefs.SetInt("SpinCount", SecurityPlayerPrefs.GetInt("SpinCount", 0) + 1);
 		// The stops are saved as "a|b|c" so Start can rebuild the same reels next launch.
 		SecurityPlayerPrefs.SetString("Reel", "" + reel_index[0] + "|" + reel_index[1] + "|" + reel_index[2]);
@@ -2179,7 +2180,7 @@ public class Game : MonoBehaviour
 						continue;
 				}
 				
-				Utilities.SendNotification(id, (long)(scheduled_date - System.DateTime.UtcNow).TotalSeconds, PROJECT_NAME, message);
+				Utilities.SendNotification(id, (long)(scheduled_date - System.DateTime.Now).TotalSeconds, PROJECT_NAME, message);
 			}
 		}
 		else

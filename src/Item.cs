@@ -39,7 +39,7 @@ public class Item : MonoBehaviour {
 		if (!isRunningEffect)return;
 		UnityEngine.Object.Destroy(cover);
 		cover=null;
-		this.transform.localScale=new Vector3(1, 1, 1);
+		this.transform.localScale=new Vector3(scale_base, scale_base, 1);
 		timerEffect=0.0f;
 		isRunningEffect=false;
 	}

@@ -86,10 +86,11 @@ namespace UnityEngine
 	}
 
 	/// <summary>The device's Java classes are not here: a static call is logged with class, method and arguments.</summary>
-	public class AndroidJavaClass
+	public class AndroidJavaClass : System.IDisposable
 	{
 		readonly string className;
 		public AndroidJavaClass(string className) { this.className = className; }
+		public void Dispose() { }
 
 		public void CallStatic(string methodName, params object[] args) => Debug.Log("AndroidJavaClass " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
 	}
