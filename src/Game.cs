@@ -121,8 +121,8 @@ public class Game : MonoBehaviour
 	{
 		Physics.gravity = new Vector3(0f, 0f, 0f);
 		
-		S_WIDTH = (float)(Screen.width);
-		S_HEIGHT = (float)(Screen.height);
+		S_WIDTH = Screen.width;
+		S_HEIGHT = Screen.height;
 		Camera.main.orthographicSize = 568f;
 		// The world is 1136 units tall, and its width follows the screen aspect. A 1080x1920
 		// screen gives 1136 * 0.5625 = 639.
@@ -235,9 +235,7 @@ public class Game : MonoBehaviour
 		
 		SecurityPlayerPrefs.SetInt("OpenCount", count+1);
 
-		string gameId = null;
-
-		gameId = androidGameId;
+		string gameId = androidGameId;
 
 		if (string.IsNullOrEmpty(gameId))
 		{
@@ -523,7 +521,7 @@ public class Game : MonoBehaviour
 			reel.GetComponent < RectTransform > ().offsetMax = new Vector2(85, 130);
 			reel.GetComponent < RectTransform > ().offsetMin = new Vector2(-85, -130);
 			reel.transform.SetParent(reel_view.transform, false);
-			reel.transform.localPosition = new Vector3((float)(i - 1) * 197, 0);
+			reel.transform.localPosition = new Vector3((i - 1) * 197, 0);
 			
 			ref_obj = new GameObject("Reel_" + i);
 			ref_obj.AddComponent < Reel >().initReel(i, REEL[i], reel_index[i]);
@@ -536,7 +534,7 @@ public class Game : MonoBehaviour
 			REEL_COVER.AddComponent < Image >().sprite = Resources.Load < Sprite > ("Images/reel_cover");
 			REEL_COVER.GetComponent < Image >().SetNativeSize();
 			REEL_COVER.transform.SetParent(reel_view.transform, false);
-			REEL_COVER.transform.localPosition = new Vector3((float)(i - 1) * 197, 0);
+			REEL_COVER.transform.localPosition = new Vector3((i - 1) * 197, 0);
 			
 		}
 		
@@ -553,14 +551,14 @@ public class Game : MonoBehaviour
 				ref_obj.transform.SetParent(reel_view.transform, false);
 				// Columns sit at x = (2i - 3) * half-spacing. The outer columns use 100 and the
 				// inner ones 98.5, giving -300, -98.5, 98.5, 300. Rows sit at y = -100, 0, 100.
-				ref_obj.transform.localPosition = new Vector3((float)((i == 0 || i == 3)?200:197) / 2 * ((2 * i) - 3), (float)100 * (j - 1));
+				ref_obj.transform.localPosition = new Vector3((float)((i == 0 || i == 3)?200:197) / 2 * ((2 * i) - 3), 100 * (j - 1));
 				
 				ref_obj = new GameObject("Light_"+i+""+j);
 				ref_obj.AddComponent < Image >().sprite = Resources.Load < Sprite > ("Images/light_on");
 				ref_obj.GetComponent < Image >().SetNativeSize();
 				ref_obj.GetComponent < Image >().enabled = false;
 				ref_obj.transform.SetParent(reel_view.transform, false);
-				ref_obj.transform.localPosition = new Vector3((float)((i == 0 || i == 3)?200:197) / 2 * ((2 * i) - 3), (float)100 * (j - 1));
+				ref_obj.transform.localPosition = new Vector3((float)((i == 0 || i == 3)?200:197) / 2 * ((2 * i) - 3), 100 * (j - 1));
 			}
 		}
 	
@@ -644,7 +642,7 @@ public class Game : MonoBehaviour
 		
 		label = new GameObject();
 		label.AddComponent < Text >().font = Resources.Load < Font > (NUMBER_FONT);
-		label.GetComponent < Text >().text = string.Empty+string.Format("{0:#,###0}", _win);
+		label.GetComponent < Text >().text = string.Format("{0:#,###0}", _win);
 		label.GetComponent < Text >().alignment = TextAnchor.MiddleRight;
 		label.GetComponent < Text >().color = Color.red;
 		label.GetComponent < Text >().fontSize = 45;
@@ -977,7 +975,7 @@ public class Game : MonoBehaviour
 		for(int i = 0; i < REEL_COUNT; i++)
 		{
 			GameObject target = GameObject.Find("Reel_" + i);
-			target.GetComponent < Reel >().spinReel(0.2f * (float)(i));
+			target.GetComponent < Reel >().spinReel(0.2f * i);
 			reel_status[i] = 1;
 		}
 		
@@ -1941,7 +1939,7 @@ public class Game : MonoBehaviour
 				System.TimeSpan span = new System.TimeSpan(hourly.Ticks - ticks);
 				// The first 8 characters of the TimeSpan are hh:mm:ss. Deadlines are set at most
 				// one day ahead, so no day part appears.
-				hourlyText.text = string.Empty+span.ToString().Substring(0,8);
+				hourlyText.text = span.ToString().Substring(0,8);
 			}
 		}
 		
@@ -1957,7 +1955,7 @@ public class Game : MonoBehaviour
 			else
 			{
 				System.TimeSpan span = new System.TimeSpan(daily.Ticks - ticks);
-				dailyText.text = string.Empty+span.ToString().Substring(0,8);
+				dailyText.text = span.ToString().Substring(0,8);
 			}
 		}
 	}
@@ -2079,7 +2077,7 @@ public class Game : MonoBehaviour
 		// a 1000-wide view gives 1 / 1.32 ≈ 0.76.
 		if(texture.width * 1.1f > W_WIDTH || texture.height * 1.1f > W_HEIGHT)
 		{
-			float ratio = 1f/Mathf.Max((float)(texture.width * 1.1f / W_WIDTH),(float)(texture.height * 1.1f / W_HEIGHT));
+			float ratio = 1f/Mathf.Max(texture.width * 1.1f / W_WIDTH, texture.height * 1.1f / W_HEIGHT);
 			bannerObject.transform.localScale = new Vector3(ratio, ratio, 1f);
 		}
 	
@@ -2109,16 +2107,12 @@ public class Game : MonoBehaviour
 			// given in seconds.
 			if(hourly.CompareTo(System.DateTime.UtcNow) > 0)
 			{
-				int id = 1;
-				
-				Utilities.SendNotification(id, (long)(hourly - System.DateTime.UtcNow).TotalSeconds, PROJECT_NAME, "★Time to pick your Hourly Free Credits! Play "+PROJECT_NAME+"!");
+				Utilities.SendNotification(1, (long)(hourly - System.DateTime.UtcNow).TotalSeconds, PROJECT_NAME, "★Time to pick your Hourly Free Credits! Play "+PROJECT_NAME+"!");
 			}
 			
 			if(daily.CompareTo(System.DateTime.UtcNow) > 0)
 			{
-				int id = 2;
-				
-				Utilities.SendNotification(id, (long)(daily - System.DateTime.UtcNow).TotalSeconds, PROJECT_NAME, "★Daily Free Credits are ready! Play "+PROJECT_NAME+"!");
+				Utilities.SendNotification(2, (long)(daily - System.DateTime.UtcNow).TotalSeconds, PROJECT_NAME, "★Daily Free Credits are ready! Play "+PROJECT_NAME+"!");
 			}
 			
 			// Fixed reminders go out 3, 5, about 7.3, 15, 30, 60 and 90 days after the pause.
@@ -2150,7 +2144,7 @@ public class Game : MonoBehaviour
 			
 			foreach(object obj_list in AlarmScheduleDate)
 			{
-				string[] item_array = obj_list.ToString().Split("|"[0]);
+				string[] item_array = obj_list.ToString().Split('|');
 				if(item_array.Length != 3)
 				{
 					continue;

@@ -30,7 +30,7 @@ public class Number : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Steps only on every sixth frame.
-		timer=(timer+1)%(int)6;
+		timer=(timer+1)%6;
 		if (timer>0)return;
 		if (_number>_current){
 			// Steps shrink near the target, so the count never overshoots. A gap of 1001 leaves

@@ -70,13 +70,13 @@ public class Reel : MonoBehaviour {
 			speed=Mathf.MoveTowards(speed, 170, 170/ITEM_TIME*deltaTime);
 			for (int i=0;i<items.Count;i++){
 				// Each item heads for the slot one row below its own.
-				Vector3 pos=new Vector3(items[i].transform.localPosition.x, ((i-3))*ITEM_HEIGHT);
+				Vector3 pos=new Vector3(items[i].transform.localPosition.x, (i-3)*ITEM_HEIGHT);
 				items[i].transform.localPosition=Vector3.MoveTowards(items[i].transform.localPosition, pos, deltaTime*speed);
 			}
 		}else if (gap==0){
 			// Snap to the exact grid, so the target ends at items[2], y=0.
 			for (int i=0;i<items.Count;i++){
-				items[i].transform.localPosition=new Vector3(items[i].transform.localPosition.x, ((i-2))*ITEM_HEIGHT);
+				items[i].transform.localPosition=new Vector3(items[i].transform.localPosition.x, (i-2)*ITEM_HEIGHT);
 			}
 			isSpinning=false;
 			stop_at=-1;
@@ -84,7 +84,7 @@ public class Reel : MonoBehaviour {
 		}else{
 			speed=Mathf.MoveTowards(speed, 85/ITEM_TIME, 170/ITEM_TIME*deltaTime);
 			for (int i=0;i<items.Count;i++){
-				Vector3 pos=new Vector3(items[i].transform.localPosition.x, ((i-3))*ITEM_HEIGHT);
+				Vector3 pos=new Vector3(items[i].transform.localPosition.x, (i-3)*ITEM_HEIGHT);
 				items[i].transform.localPosition=Vector3.MoveTowards(items[i].transform.localPosition, pos, deltaTime*speed);
 			}
 		}
