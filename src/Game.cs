@@ -173,7 +173,7 @@ public class Game : MonoBehaviour
 		spin_count = SecurityPlayerPrefs.GetInt("SpinCount", 0);
 		_credit = SecurityPlayerPrefs.GetInt("Credit", 500);
 		_bet = 1;
-		_payline = SecurityPlayerPrefs.GetInt("Payline", 9);
+		_payline = SecurityPlayerPrefs.GetInt("Payline", PAYLINES);
 		_win = 0;
 		
 		lucky_timer = 0;
@@ -186,7 +186,7 @@ public class Game : MonoBehaviour
 		
 		Debug.Log("reel_position: " + reel_position[0] + "," + reel_position[1] + "," + reel_position[2]);
 		
-		REEL = new int[3][];
+		REEL = new int[REEL_COUNT][];
 		REEL[0] = new int[]{1, 0, 4, 0, 5, 0, 3, 0, 2, 0, 5, 0, 2, 0, 3, 0, 4, 0, 5, 0, 3, 0, 2, 0, 4, 0};
 		REEL[1] = new int[]{1, 0, 5, 0, 3, 0, 4, 0, 2, 0, 4, 0, 5, 0, 3, 0, 2, 0, 4, 0, 2, 0, 3, 0, 5, 0};
 		REEL[2] = new int[]{1, 0, 4, 0, 2, 0, 3, 0, 5, 0, 3, 0, 4, 0, 2, 0, 5, 0, 3, 0, 5, 0, 4, 0, 2, 0};
@@ -208,15 +208,15 @@ public class Game : MonoBehaviour
 			new int[]{0, 1, 0},
 			new int[]{2, 1, 2}
 		};
-		reel_index = new int[3];
+		reel_index = new int[REEL_COUNT];
 		reel_index[0] = int.Parse(reel_position[0]);
 		reel_index[1] = int.Parse(reel_position[1]);
 		reel_index[2] = int.Parse(reel_position[2]);
-		reel_status = new int[3];
-		reel_item = new int[3][];
-		win_position = new int[9][];
-		win_type = new int[9];
-		win_payline = new int[9];
+		reel_status = new int[REEL_COUNT];
+		reel_item = new int[REEL_COUNT][];
+		win_position = new int[PAYLINES][];
+		win_type = new int[PAYLINES];
+		win_payline = new int[PAYLINES];
 		
 		gameView = GameObject.Find("GameView");
 		freeView = GameObject.Find("FreeView");
@@ -563,9 +563,9 @@ public class Game : MonoBehaviour
 		}
 	
 		
-		paylineImage = new GameObject[9];
+		paylineImage = new GameObject[PAYLINES];
 		
-		for(int i = 0; i < 9; i++)
+		for(int i = 0; i < PAYLINES; i++)
 		{
 			GameObject obj = new GameObject();
 			obj.AddComponent < Image >().sprite = Resources.Load < Sprite > ("Images/line_" + (i+1));
@@ -895,7 +895,7 @@ public class Game : MonoBehaviour
 			
 			if(result[0] == 1 && result[1] == 1 && result[2] == 1)
 			{
-				if(_payline == 9)
+				if(_payline == PAYLINES)
 				{
 					// Three 1s pay a fixed amount that does not scale with _bet. With all 9 lines
 					// that is 2000 * 5 / 2 = 5000; otherwise it is 2000.
@@ -1018,7 +1018,7 @@ public class Game : MonoBehaviour
 		
 		// StopSpin runs once, when the last reel clears its status flag, no matter which order the
 		// reels stop in.
-		for(int i=0; i<3; i++)
+		for(int i=0; i<REEL_COUNT; i++)
 		{
 			if(reel_status[i] == 1)
 			{
@@ -1175,7 +1175,7 @@ public class Game : MonoBehaviour
 				paylineImage[line].GetComponent < Image >().color = new Color(1f, 1f, 1f, 1f);
 				paylineImage[line].transform.SetAsLastSibling();
 				
-				for(int i=0; i<3; i++)
+				for(int i=0; i<REEL_COUNT; i++)
 				{
 					if(win_position[line][i] > 0)
 					{
@@ -1277,7 +1277,7 @@ public class Game : MonoBehaviour
 				}
 			});
 			
-			for (int i = 0; i < 9; i++)
+			for (int i = 0; i < PAYLINES; i++)
 			{
 				if(win_type[i] > 0 && win_type[i] <= 5)
 				{
@@ -1517,7 +1517,7 @@ public class Game : MonoBehaviour
 		PlaySound(buttonSound);
 		
 		_bet = 1;
-   	 	_payline = 9;
+   	 	_payline = PAYLINES;
 		
 		betNumber.GetComponent < Text >().text = string.Empty+(_bet * _payline);
 		
@@ -1539,7 +1539,7 @@ public class Game : MonoBehaviour
 		
 		_bet = 1;
 		// The line count cycles 1..9, and 9 wraps back to 1.
-		_payline = (_payline % 9 + 1);
+		_payline = (_payline % PAYLINES + 1);
 		
 		betNumber.GetComponent < Text >().text = string.Empty+(_bet * _payline);
 		
@@ -1554,7 +1554,7 @@ public class Game : MonoBehaviour
 		}
 		
 		PlaySound(buttonSound);
-		_payline = (_payline % 9 + 1);
+		_payline = (_payline % PAYLINES + 1);
 		
 		betNumber.GetComponent < Text >().text = string.Empty+(_bet * _payline);
 		

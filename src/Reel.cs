@@ -82,7 +82,7 @@ public class Reel : MonoBehaviour {
 			stop_at=-1;
 			GameObject.Find("GameObject").SendMessage("onReelStopped", _index);
 		}else{
-			speed=Mathf.MoveTowards(speed, 85/ITEM_TIME, 170/ITEM_TIME*deltaTime);
+			speed=Mathf.MoveTowards(speed, ITEM_HEIGHT/ITEM_TIME, 170/ITEM_TIME*deltaTime);
 			for (int i=0;i<items.Count;i++){
 				Vector3 pos=new Vector3(items[i].transform.localPosition.x, (i-3)*ITEM_HEIGHT);
 				items[i].transform.localPosition=Vector3.MoveTowards(items[i].transform.localPosition, pos, deltaTime*speed);
