@@ -52,7 +52,7 @@ public class Blink : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
 		}
 	}
 
-	public void resumeBlick(){
+	public void resumeBlink(){
 		isPaused = false;
 	}
 
@@ -65,6 +65,6 @@ public class Blink : MonoBehaviour,IPointerDownHandler,IPointerUpHandler
 	public void OnPointerUp( PointerEventData data )
 	{
 		Debug.Log("MouseOver");
-		resumeBlick();
+		resumeBlink();
 	}
 }

@@ -530,11 +530,11 @@ public class Game : MonoBehaviour
 			ref_obj.transform.SetParent(reel.transform, false);
 			ref_obj.transform.localPosition = new Vector3(0, 0);
 			
-			GameObject REEL_COVER = new GameObject("ReelCover_" + i);
-			REEL_COVER.AddComponent < Image >().sprite = Resources.Load < Sprite > ("Images/reel_cover");
-			REEL_COVER.GetComponent < Image >().SetNativeSize();
-			REEL_COVER.transform.SetParent(reel_view.transform, false);
-			REEL_COVER.transform.localPosition = new Vector3((i - 1) * 197, 0);
+			GameObject reel_cover = new GameObject("ReelCover_" + i);
+			reel_cover.AddComponent < Image >().sprite = Resources.Load < Sprite > ("Images/reel_cover");
+			reel_cover.GetComponent < Image >().SetNativeSize();
+			reel_cover.transform.SetParent(reel_view.transform, false);
+			reel_cover.transform.localPosition = new Vector3((i - 1) * 197, 0);
 			
 		}
 		
@@ -988,31 +988,31 @@ public class Game : MonoBehaviour
 	{
 		// value is read as tens = extra delay and units = index of the reel that reported. Units 0
 		// and 1 stop the next reel; reel 2 reporting ends the chain.
-		int min = value / 10;
-		int max = value % 10;
+		int gap = value / 10;
+		int reel = value % 10;
 		
-		Debug.Log("Value: " + min + ", " + max);
+		Debug.Log("Value: " + gap + ", " + reel);
 		
-		if(max < 2)
+		if(reel < 2)
 		{
 			int delay = Random.Range(2, 5);
 			
 			// When the first two reels show 1 on the checked line, the last reel's stop is pushed
 			// back by another 20–29 ticks. A tick is 0.03 s, so that is about 0.6–0.9 s.
-			if(max == 1 && delay == 2 && reel_item[0][PAYLINE[_payline-1][0]] == 1 && reel_item[1][PAYLINE[_payline-1][1]] == 1)
+			if(reel == 1 && delay == 2 && reel_item[0][PAYLINE[_payline-1][0]] == 1 && reel_item[1][PAYLINE[_payline-1][1]] == 1)
 			{
 				delay += Random.Range(20, 30);
 			}
 			
-			GameObject target = GameObject.Find("Reel_" + (max + 1));
-			target.GetComponent < Reel >().stopReel((delay + min) * 0.03f, reel_index[max + 1]);
+			GameObject target = GameObject.Find("Reel_" + (reel + 1));
+			target.GetComponent < Reel >().stopReel((delay + gap) * 0.03f, reel_index[reel + 1]);
 		}	
 	}
 	
-	void onReelStopped(int tag)
+	void onReelStopped(int reel)
 	{
 		PlaySound(stopSound);
-		reel_status[tag] = 0;
+		reel_status[reel] = 0;
 		
 		int result = 0;
 		
@@ -1803,7 +1803,7 @@ public class Game : MonoBehaviour
 		ref_obj.transform.localPosition = new Vector3(0, 0);
 	}
 	
-	void ShowConfirm(string title, string body, string cancle, string ok, string arg, GameObject view)
+	void ShowConfirm(string title, string body, string cancel, string ok, string arg, GameObject view)
 	{
 		GameObject bg = new GameObject();
 		bg.AddComponent < Image >().canvasRenderer.SetColor(new Color(0.0f, 0.0f, 0.0f, 0.5f));
@@ -1870,28 +1870,28 @@ public class Game : MonoBehaviour
 		ref_obj.transform.localPosition = new Vector3(0, 0);
 		
 		
-		GameObject bt_cancle = new GameObject();
-		bt_cancle.AddComponent < Image >().sprite = Resources.Load < Sprite > ("Images/bt_gray");
-		bt_cancle.GetComponent < Image >().type = Image.Type.Sliced;
-		bt_cancle.GetComponent < RectTransform > ().offsetMax = new Vector2(110, 30);
-		bt_cancle.GetComponent < RectTransform > ().offsetMin = new Vector2(-110, -30);
-		bt_cancle.AddComponent < Button >().image = bt_cancle.GetComponent < Image > ();
-		bt_cancle.GetComponent < Button > ().onClick.AddListener(delegate(){
+		GameObject bt_cancel = new GameObject();
+		bt_cancel.AddComponent < Image >().sprite = Resources.Load < Sprite > ("Images/bt_gray");
+		bt_cancel.GetComponent < Image >().type = Image.Type.Sliced;
+		bt_cancel.GetComponent < RectTransform > ().offsetMax = new Vector2(110, 30);
+		bt_cancel.GetComponent < RectTransform > ().offsetMin = new Vector2(-110, -30);
+		bt_cancel.AddComponent < Button >().image = bt_cancel.GetComponent < Image > ();
+		bt_cancel.GetComponent < Button > ().onClick.AddListener(delegate(){
 			PlaySound(buttonSound);
 			Destroy(bg);
 		});
-		bt_cancle.transform.SetParent(view_bg.transform, false);
-		bt_cancle.transform.localPosition = new Vector3(-120, -view_bg.GetComponent < RectTransform > ().rect.size.y / 2 + 55);
+		bt_cancel.transform.SetParent(view_bg.transform, false);
+		bt_cancel.transform.localPosition = new Vector3(-120, -view_bg.GetComponent < RectTransform > ().rect.size.y / 2 + 55);
 		
 		ref_obj = new GameObject();
 		ref_obj.AddComponent < Text >().font = Resources.Load < Font > (BOLD_FONT);
-		ref_obj.GetComponent < Text >().text = cancle;
+		ref_obj.GetComponent < Text >().text = cancel;
 		ref_obj.GetComponent < Text >().alignment = TextAnchor.MiddleCenter;
 		ref_obj.GetComponent < Text >().fontSize = 30;
 		ref_obj.AddComponent < Outline >().effectColor = new Color(0.0f, 0.0f, 0.0f, 0.7f);
 		ref_obj.GetComponent < RectTransform > ().offsetMax = new Vector2(100, 30);
 		ref_obj.GetComponent < RectTransform > ().offsetMin = new Vector2(-100, -30);
-		ref_obj.transform.SetParent(bt_cancle.transform, false);
+		ref_obj.transform.SetParent(bt_cancel.transform, false);
 		ref_obj.transform.localPosition = new Vector3(0, 0);
 	}
 	
@@ -1932,7 +1932,7 @@ public class Game : MonoBehaviour
 				isHourly = true;
 				hourlyText.text = "COLLECT NOW";
 				GameObject.Find("HourlyObject").GetComponent < Button >().interactable = true;
-				freeCredit.GetComponent < Blink > ().resumeBlick();
+				freeCredit.GetComponent < Blink > ().resumeBlink();
 			}
 			else
 			{
@@ -1950,7 +1950,7 @@ public class Game : MonoBehaviour
 				isDaily = true;
 				dailyText.text = "COLLECT NOW";
 				GameObject.Find("DailyObject").GetComponent < Button >().interactable = true;
-				freeCredit.GetComponent < Blink > ().resumeBlick();
+				freeCredit.GetComponent < Blink > ().resumeBlink();
 			}
 			else
 			{
