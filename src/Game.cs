@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections;
 using UnityEngine.Advertisements;
 using UnityEngine.Events;
-using UnityEngine.Internal;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 

@@ -61,5 +61,3 @@ namespace UnityEngine.Advertisements
 		}
 	}
 }
-
-namespace UnityEngine.Internal { }

@@ -1,7 +1,5 @@
 using UnityEngine;
 
-using TapjoyUnity.Internal;
-
 namespace TapjoyUnity.Internal
 {
     /// <summary>
