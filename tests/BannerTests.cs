@@ -25,7 +25,7 @@ public class BannerTests : Play
 	}
 
 	[Fact]
-	public async Task J12_CrossPromotionBannerIsFetchedCachedShownAndOpensItsLink()
+	public async Task CrossPromotionBannerIsFetchedCachedShownAndOpensItsLink()
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();

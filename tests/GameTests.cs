@@ -8,7 +8,7 @@ using Xunit;
 public class GameTests : Play
 {
 	[Fact]
-	public void J1_LaunchReadsTheSavedGameAndStartsTheServices()
+	public void LaunchReadsTheSavedGameAndStartsTheServices()
 	{
 		Launch();
 
@@ -32,7 +32,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J2_SpinTakesTheBetStopsTheReelsAndPaysTheWin()
+	public void SpinTakesTheBetStopsTheReelsAndPaysTheWin()
 	{
 		Random.InitState(25);
 		Launch();
@@ -57,7 +57,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J2_TooFewCreditsForTheBetIgnoresThePress()
+	public void TooFewCreditsForTheBetIgnoresThePress()
 	{
 		PlayerPrefs.SetInt("Credit", 8);
 		Launch();
@@ -70,7 +70,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J3_BetOneCyclesTheLinesAndLightsThemButNotWhileSpinning()
+	public void BetOneCyclesTheLinesAndLightsThemButNotWhileSpinning()
 	{
 		Launch();
 
@@ -90,7 +90,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J4_BetMaxSetsNineLinesAndSpins()
+	public void BetMaxSetsNineLinesAndSpins()
 	{
 		Launch();
 		Tap("bt_betone");
@@ -103,7 +103,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J5_FreeCreditsPanelOpensWithTheCreditAndAnInterstitialAndCloses()
+	public void FreeCreditsPanelOpensWithTheCreditAndAnInterstitialAndCloses()
 	{
 		PlayerPrefs.SetInt("Credit", 321);
 		Launch();
@@ -119,7 +119,7 @@ public class GameTests : Play
 	[Theory]
 	[InlineData("hourly", "HourlyObject", 30, "00:59:5")]
 	[InlineData("daily", "DailyObject", 300, "23:59:5")]
-	public void J6_J7_DueFreeCreditsAreCollectedOnceAndTheCountdownStarts(string deadline, string button, int reward, string countdown)
+	public void DueFreeCreditsAreCollectedOnceAndTheCountdownStarts(string deadline, string button, int reward, string countdown)
 	{
 		PlayerPrefs.SetString(deadline, System.DateTime.UtcNow.AddMinutes(-1).ToString());
 		Launch();
@@ -138,7 +138,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J8_RewardedVideoEarnsCreditsOnOk()
+	public void RewardedVideoEarnsCreditsOnOk()
 	{
 		Launch();
 		Tap("bt_free");
@@ -153,7 +153,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J9_OptionsToggleAndKeepTheSoundAndOpenTheScreensAndLinks()
+	public void OptionsToggleAndKeepTheSoundAndOpenTheScreensAndLinks()
 	{
 		Launch();
 		Tap("bt_setting");
@@ -186,7 +186,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J10_LeaderboardShowsTheTotalWinnings()
+	public void LeaderboardShowsTheTotalWinnings()
 	{
 		PlayerPrefs.SetInt("WinAll", 1000000);
 		Random.InitState(25);
@@ -211,7 +211,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J11_ReviewPromptAfterFiftySpinsUntilReviewed()
+	public void ReviewPromptAfterFiftySpinsUntilReviewed()
 	{
 		PlayerPrefs.SetInt("SpinCount", 51);
 		Random.InitState(1);
@@ -231,7 +231,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J11_NoReviewPromptBeforeFiftySpins()
+	public void NoReviewPromptBeforeFiftySpins()
 	{
 		PlayerPrefs.SetInt("SpinCount", 50);
 		Launch();
@@ -240,7 +240,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J13_PauseSchedulesTheRemindersAheadAndResumeCancelsTheFreeCreditOnes()
+	public void PauseSchedulesTheRemindersAheadAndResumeCancelsTheFreeCreditOnes()
 	{
 		Launch();
 		EngineLoop.ApplicationPause(true);
@@ -273,7 +273,7 @@ public class GameTests : Play
 	}
 
 	[Fact]
-	public void J14_FreeCreditsButtonGlowsWhileARewardIsDue()
+	public void FreeCreditsButtonGlowsWhileARewardIsDue()
 	{
 		Launch();
 		Assert.Equal(0f, MostGlow(0.6f));

@@ -8,7 +8,7 @@ using Xunit;
 public class RuleTests : Play
 {
 	[Fact]
-	public void J15_EffectOverlayFadesInAndOutAndIsRemoved()
+	public void EffectOverlayFadesInAndOutAndIsRemoved()
 	{
 		EngineLoop.Reset();
 		GameObject holder = new GameObject("Holder");
@@ -26,7 +26,7 @@ public class RuleTests : Play
 	}
 
 	[Fact]
-	public void J16_NativeDialogsNameTheReplyTargetAndRepliesAreAnswered()
+	public void NativeDialogsNameTheReplyTargetAndRepliesAreAnswered()
 	{
 		GameObject game = Launch();
 
@@ -49,7 +49,7 @@ public class RuleTests : Play
 	}
 
 	[Fact]
-	public void J17_TapjoyCallbacksAnswerAnEmptyFyberUserId()
+	public void TapjoyCallbacksAnswerAnEmptyFyberUserId()
 	{
 		TapjoyRuntimeCallbacks callbacks = new TapjoyCallbacksSample();
 
